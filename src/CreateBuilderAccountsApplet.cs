@@ -91,7 +91,7 @@ namespace Welririx.Billing
 
 		private const string m_BUILDERCONTACTSINFORMATIONGrid		= "gdBuilderContactsInformation";
 
-		private const string m_BUILDERCONTACTINFORMATIONGroupArea	= "gaContactInformation";
+		private const string m_BUILDERCONTACTINFORMATIONGroupArea	= "gbContactInformation";
 		private const string m_BUILDERCOMPANYLabel					= "lblBuilderCompany";
 
 		private const string m_COMPANYBUILDERIDENTIFICATIONGroupArea= "gaCompanyBuilderIdentification";
