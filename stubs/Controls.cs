@@ -173,6 +173,8 @@ namespace Welririx.UI.Web.Controls
 			ClientScript.GetPostBackEventReference(this, "");
 			foreach(EditBox objEditBox in All(this).OfType<EditBox>().Where(c => c.Bind != null))
 			{ objEditBox.Text = Applet.GetBoundValue(objEditBox.Bind); }
+			foreach(Button objButton in All(this).OfType<Button>().Where(c => Applet.GetStateValue(c.ID + ".Disabled") != null))
+			{ objButton.Enabled = !(bool)Applet.GetStateValue(objButton.ID + ".Disabled"); }
 			foreach(Command objCommand in m_alCommands) { objCommand.Execute(this); }
 		}
 
@@ -470,7 +472,14 @@ namespace Welririx.UI.Web.ServerControls
 
 		public CmdSetInternalButtonDisabled(string p_sID, bool p_bDisabled) { m_sID = p_sID; m_bDisabled = p_bDisabled; }
 
-		public override void Execute(Page p_objPage) { ((WebControl)p_objPage.Find(c => c.ID == m_sID)).Enabled = !m_bDisabled; }
+		/// <summary>
+		/// The button stays so on later loads of the page, a return from a child applet among them.
+		/// </summary>
+		public override void Execute(Page p_objPage)
+		{
+			((WebControl)p_objPage.Find(c => c.ID == m_sID)).Enabled = !m_bDisabled;
+			p_objPage.Applet.SaveStateValue(m_sID + ".Disabled", m_bDisabled);
+		}
 	}
 
 	public class CmdSetFocus : Command

@@ -88,6 +88,7 @@ namespace Welririx.Tests
 			objBrowser.Post("btnBack");
 			Assert.EndsWith("/src/CreateBuilderAccountsSelectAddresses.aspx", objBrowser.Url);
 			Assert.Equal(3, Rows(objBrowser));
+			Assert.DoesNotContain("disabled", objBrowser.Input("btnGenerateAccounts"));
 		}
 
 		[Fact]
