@@ -167,11 +167,15 @@ namespace Welririx.UI.Web.Controls
 			return bValid;
 		}
 
+		/// <summary>
+		/// Bound boxes show their property's value (one that failed validation keeps what was
+		/// typed), buttons keep the state a command gave them, then the commands run.
+		/// </summary>
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
 			ClientScript.GetPostBackEventReference(this, "");
-			foreach(EditBox objEditBox in All(this).OfType<EditBox>().Where(c => c.Bind != null))
+			foreach(EditBox objEditBox in All(this).OfType<EditBox>().Where(c => c.Bind != null && c.ValidationMessage == null))
 			{ objEditBox.Text = Applet.GetBoundValue(objEditBox.Bind); }
 			foreach(Button objButton in All(this).OfType<Button>().Where(c => Applet.GetStateValue(c.ID + ".Disabled") != null))
 			{ objButton.Enabled = !(bool)Applet.GetStateValue(objButton.ID + ".Disabled"); }

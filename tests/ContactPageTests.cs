@@ -213,6 +213,7 @@ namespace Welririx.Tests
 			objBrowser.Post(m_CONTACTGRID, "0:1");
 			objBrowser.Post("btnSelectAddresses", "", "ebAccountOpenDate=");
 			AssertValidation(objBrowser, "ebAccountOpenDate", "A value is required.");
+			Assert.Equal("", objBrowser.Value("ebAccountOpenDate"));
 			Assert.EndsWith("/src/CreateBuilderAccountsContact.aspx", objBrowser.Url);
 
 			objBrowser.Post("btnSelectAddresses", "", "ebAccountOpenDate=1/15/2027");
