@@ -169,7 +169,7 @@ namespace Welririx.UI.Web.Controls
 
 		/// <summary>
 		/// Bound boxes show their property's value (one that failed validation keeps what was
-		/// typed), buttons keep the state a command gave them, then the commands run.
+		/// typed), the commands run, then buttons take the state a command gave them.
 		/// </summary>
 		protected override void OnPreRender(EventArgs e)
 		{
@@ -177,9 +177,9 @@ namespace Welririx.UI.Web.Controls
 			ClientScript.GetPostBackEventReference(this, "");
 			foreach(EditBox objEditBox in All(this).OfType<EditBox>().Where(c => c.Bind != null && c.ValidationMessage == null))
 			{ objEditBox.Text = Applet.GetBoundValue(objEditBox.Bind); }
+			foreach(Command objCommand in m_alCommands) { objCommand.Execute(this); }
 			foreach(Button objButton in All(this).OfType<Button>().Where(c => Applet.GetStateValue(c.ID + ".Disabled") != null))
 			{ objButton.Enabled = !(bool)Applet.GetStateValue(objButton.ID + ".Disabled"); }
-			foreach(Command objCommand in m_alCommands) { objCommand.Execute(this); }
 		}
 
 		/// <summary>
@@ -293,19 +293,20 @@ namespace Welririx.UI.Web.Controls
 		protected override void Render(HtmlTextWriter writer)
 		{
 			GridState objState = State;
+			GridColumn[] objColumns = Columns;
 			writer.Write("<table class=\"grid\" id=\"{0}\"><tr>{1}", ClientID, MultiSelect ? "<th></th>" : "");
-			foreach(GridColumn objColumn in Columns.Where(c => c.Visible)) { writer.Write("<th>{0}</th>", objColumn.Text); }
+			foreach(GridColumn objColumn in objColumns.Where(c => c.Visible)) { writer.Write("<th>{0}</th>", objColumn.Text); }
 			writer.Write("</tr>");
 			for(int i = 0; objState.Data != null && i < objState.Data.Rows.Count; i++)
 			{
 				writer.Write("<tr>");
 				if(MultiSelect)
 				{ writer.Write("<td><input type=\"checkbox\" name=\"{0}$chk\" value=\"{1}\"{2} /></td>", UniqueID, i, objState.Selected.Contains(i) ? " checked=\"checked\"" : ""); }
-				for(int j = 0; j < Columns.Length; j++)
+				for(int j = 0; j < objColumns.Length; j++)
 				{
-					if(!Columns[j].Visible) { continue; }
-					string sValue = HttpUtility.HtmlEncode(Converter.CastToString(objState.Data.Rows[i][Columns[j].DataField]));
-					if(Columns[j].Event != null) { sValue = "<a href=\"" + Page.ClientScript.GetPostBackClientHyperlink(this, i + ":" + j) + "\">" + sValue + "</a>"; }
+					if(!objColumns[j].Visible) { continue; }
+					string sValue = HttpUtility.HtmlEncode(Converter.CastToString(objState.Data.Rows[i][objColumns[j].DataField]));
+					if(objColumns[j].Event != null) { sValue = "<a href=\"" + Page.ClientScript.GetPostBackClientHyperlink(this, i + ":" + j) + "\">" + sValue + "</a>"; }
 					writer.Write("<td>{0}</td>", sValue);
 				}
 				writer.Write("</tr>");
@@ -477,13 +478,10 @@ namespace Welririx.UI.Web.ServerControls
 		public CmdSetInternalButtonDisabled(string p_sID, bool p_bDisabled) { m_sID = p_sID; m_bDisabled = p_bDisabled; }
 
 		/// <summary>
-		/// The button stays so on later loads of the page, a return from a child applet among them.
+		/// Kept in applet state, so the button stays so on later loads of the page, a return from
+		/// a child applet among them; the page applies it.
 		/// </summary>
-		public override void Execute(Page p_objPage)
-		{
-			((WebControl)p_objPage.Find(c => c.ID == m_sID)).Enabled = !m_bDisabled;
-			p_objPage.Applet.SaveStateValue(m_sID + ".Disabled", m_bDisabled);
-		}
+		public override void Execute(Page p_objPage) { p_objPage.Applet.SaveStateValue(m_sID + ".Disabled", m_bDisabled); }
 	}
 
 	public class CmdSetFocus : Command
