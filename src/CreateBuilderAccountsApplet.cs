@@ -823,6 +823,15 @@ namespace Welririx.Billing
 					{ result += new Result(this, ResultCodesApplet.NULLComponent, 
 						  ResultSeverity.Error, "NULL ContactIdentity component in OnClickSelectCompanyBuilderIdentity()."); }
 
+					// The contact of an earlier builder is cleared so that it is not taken for this
+					// builder's contact.
+					IContact objContact = CompList.GetByID(m_CONTACT) as IContact;
+					if(objContact != null)
+					{ result += objContact.Clear(); }
+					else
+					{ result += new Result(this, ResultCodesApplet.NULLComponent, 
+						  ResultSeverity.Error, "NULL Contact component in OnClickSelectCompanyBuilderIdentity()."); }
+
 					if(result.IsSuccess)
 					{ result += SwapView(m_BUILDERIDENTIFICATIONUserControlContainer, 
                             PagePath + "/" + m_COMPANYBUILDERIDENTIFICATIONPage); }
@@ -1522,7 +1531,7 @@ namespace Welririx.Billing
 			// null argument leaves the key at the default.
 			if(iAddressKey > 1)
 			{
-                this.CallChildApplet("Welririx.Property.AddressViewerApplet", null, iAddressKey);
+                result += this.CallChildApplet("Welririx.Property.AddressViewerApplet", null, iAddressKey);
 			}
 
 			return result;
@@ -2022,8 +2031,8 @@ namespace Welririx.Billing
 				objSqlBuilder.InitializeQuery();
 
 				// A route key of 0 means no route filter. The route key is -1 after a failed route
-				// validation, but that case never reaches this method, because the error message
-				// leaves the result unsuccessful.
+				// validation; its message does not make the result unsuccessful, so the search
+				// runs, and no route has that key, so it finds no addresses.
 				if(p_iRouteKey != 0)
 				{
 					if(objWhereClause.Count>0)

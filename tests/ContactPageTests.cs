@@ -207,6 +207,9 @@ namespace Welririx.Tests
 
 			objBrowser.Post(m_COMPANYSEARCH, "", "ebCompanyName=Acme Homes");
 			objBrowser.Post(m_COMPANYGRID, "0:1");
+			objBrowser.Post(m_CONTACTGRID, "0:1");
+			objBrowser.Post(m_COMPANYSEARCH, "", "ebCompanyName=Acme Builders");
+			objBrowser.Post(m_COMPANYGRID, "0:1");
 			objBrowser.Post("btnSelectAddresses");
 			Assert.Contains("Select or add a builder contact with an address", objBrowser.Text);
 
