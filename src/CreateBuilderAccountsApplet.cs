@@ -514,7 +514,7 @@ namespace Welririx.Billing
 					    // runs against contacts. The grid keys differ to match: IdentityKey here,
 					    // ContactKey for individuals.
 					    IContactIdentityCollection objBuilderIdentities = 
-						    ServerApplication.NewComponent("Welririx.Resources.ContactIdentityCollection", CurrentUser) as IContactIdentityCollection;
+						    ServerApplication.NewComponent(m_CONTACTIDENTITIESMoniker, CurrentUser) as IContactIdentityCollection;
 						if(objBuilderIdentities!=null)
 						{
 							result += objBuilderIdentities.FindIdentity(CurrentUser.GetProvider(), 
@@ -616,7 +616,7 @@ namespace Welririx.Billing
 					if(result.IsSuccess)
 					{
 						IContactCollection objBuilders = ServerApplication.NewComponent
-							("Welririx.Resources.ContactCollection", CurrentUser)
+							(m_CONTACTSMoniker, CurrentUser)
 							as IContactCollection;
 						if(objBuilders!=null)
 						{
