@@ -1780,21 +1780,21 @@ namespace Welririx.Billing
 			if(p_bClearCriteria)
 			{
 				IDictionaryEnumerator de = VContext.ControlValues.GetEnumerator();
-				ArrayList alButtonItems = new ArrayList();
+				ArrayList alSearchEditKeys = new ArrayList();
 				while(de.MoveNext())
 				{
 					// Collecting the keys first and changing values afterwards avoids altering
 					// ControlValues while its enumerator is still in use. Every control whose key
 					// contains "SearchEdit_" is blanked.
 					if(Converter.CastToString(de.Key).IndexOf("SearchEdit_") != -1)
-						alButtonItems.Add(Converter.CastToString(de.Key));
+						alSearchEditKeys.Add(Converter.CastToString(de.Key));
 				}				
 		
-				foreach(object buttonItem in alButtonItems)
+				foreach(object objSearchEditKey in alSearchEditKeys)
 				{
-					if(Converter.CastToString(buttonItem).IndexOf("SearchEdit_") != -1)
+					if(Converter.CastToString(objSearchEditKey).IndexOf("SearchEdit_") != -1)
 					{
-						result += SetControlValueContaining(Converter.CastToString(buttonItem), NullDefault.StringDefault);
+						result += SetControlValueContaining(Converter.CastToString(objSearchEditKey), NullDefault.StringDefault);
 					}
 				}
 			}
